@@ -1,0 +1,8 @@
+namespace WlanWizard.App.ViewModels
+{
+    public enum NetworkEnum
+    {
+        ThisNetwork = 0,
+        AnotherNetwork = 1
+    }
+}

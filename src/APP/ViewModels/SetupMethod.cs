@@ -1,0 +1,8 @@
+namespace WlanWizard.App.ViewModels
+{
+    public enum SetupMethod
+    {
+        SameSetup,
+        DifferentSetup,
+    }
+}

@@ -1,0 +1,8 @@
+namespace WlanWizard.App.ViewModels
+{
+    public enum SetupTypeEnum
+    {
+        Usb = 0,
+        ControlPanel = 1
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using Reactive.Bindings;
+using WlanWizard.App.Models;
+using WlanWizard.App.ViewModels.CommonViewModels;
+using WlanWizard.App.Views.Pages;
+
+namespace WlanWizard.App.ViewModels
+{
+    public class CompletedViewModel : CommonPageViewModel
+    {
+        public ReactiveProperty<string> WlanName { get; } = new ReactiveProperty<string>();
+
+        public CompletedViewModel(string wlanName)
+        {
+            WlanName.Value = wlanName;
+        }
+
+        public override void NextPage()
+        {
+            Environment.Exit(1);
+        }
+
+        public override void NextPageForShowDialog()
+        {
+            NavigatePage(new FailedToFindPage(), new FailedToFindPageViewModel());
+        }
+    }
+}
