@@ -1,0 +1,9 @@
+namespace WlanWizard.Lib.Common.Data.Command
+{
+    public enum WawResult
+    {
+        Success,
+        OutOfTime,
+        Error
+    }
+}
