@@ -47,7 +47,7 @@ namespace WlanWizard.App.ViewModels
         public override void NextPage()
         {
             var keyError = KeyErrorType((ObjaccValue.WlanAuthMode)_apInfo.WLanAuthModeDetail, (ObjaccValue.WlanEncryptMode)_apInfo.WLanEncryptModeDetail, NetworkKey.Value);
-            if (keyError != NetworkKeyErrorEnum.Success)
+            if (keyError != NetworkKeyErrorEnum.Normal)
             {
                 ShowErrorMessage(keyError);
                 return;

@@ -3,7 +3,6 @@ using WlanWizard.App.Models;
 using WlanWizard.App.ViewModels.CommonViewModels;
 using WlanWizard.App.Views.Pages;
 using WlanWizard.Lib.Common.Data.Config;
-using WlanWizard.Lib.Common.Utils;
 
 namespace WlanWizard.App.ViewModels
 {

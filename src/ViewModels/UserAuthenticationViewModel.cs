@@ -47,7 +47,7 @@ namespace WlanWizard.App.ViewModels
         /// </summary>
         public override void NextPage()
         {
-            NavigatePage(new WirelessNetworkConfigurePage(), new WirelessNetworkConfigureViewModel(GetData(), _deviceData));
+            NavigatePage(new WirelessNetworkConfigurePage(), new WirelessNetworkConfigureViewModel(GetData(), _deviceData, false));
         }
 
         public override void NextPageForShowDialog()

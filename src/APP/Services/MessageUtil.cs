@@ -3,9 +3,7 @@ using WlanWizard.App.ViewModels;
 using WlanWizard.App.Views;
 using WlanWizard.Lib.Common.Data.Pjl;
 using WlanWizard.Lib.Common.Data.Wlan;
-using WlanWizard.Lib.Enum.Pjl;
 using WlanWizard.Lib.Scenario.Exception;
-using WlanWizard.Log;
 using static WlanWizard.App.ViewModels.MessageDialogViewModel;
 using Application = System.Windows.Application;
 

@@ -11,11 +11,7 @@ using WlanWizard.Lib.Common.Data.Pjl;
 using WlanWizard.Lib.Common.Data.Wlan;
 using WlanWizard.Lib.Scenario.Exception;
 using WlanWizard.Lib.Scenario.Waw;
-using WlanWizard.Log;
 using static WlanWizard.App.Models.ExitCodeType;
-using static WlanWizard.App.ViewModels.WaitingScreenDoneViewModel;
-using static WlanWizard.App.Views.IppInstallerWindow;
-using WlanWizard.Lib.Scenario.Wps;
 using Reactive.Bindings;
 
 namespace WlanWizard.App.ViewModels
@@ -58,9 +54,9 @@ namespace WlanWizard.App.ViewModels
             IsOnlyShowSsid.Value = isOnlyShowSsid;
 
             // 「認証の内部方式」の表示有無を判定
-            IsInnerAuthMethodShow.Value = _submitData.WLanInnerAuthMode != ObjaccValue.WlanInnerAuthMode.Disabled && dev.IsEnterprise;
+            IsInnerAuthMethodShow.Value = _submitData.WLanInnerAuthMode != ObjaccValue.WlanInnerAuthMode.None && dev.IsEnterprise;
 
-            IsStatic.Value = (submitData.TcpIpMethod == ObjaccValue.TcpIpMethod.ManualSetting);
+            IsStatic.Value = (submitData.TcpIpMethod == ObjaccValue.TcpIpMethod.Static);
             if (!isOnlyShowSsid)
             {
                 var confVm = GetViewModel(nameof(ConfigureNetworkInfoViewModel)) as ConfigureNetworkInfoViewModel;
@@ -74,7 +70,7 @@ namespace WlanWizard.App.ViewModels
                 // 「暗号化の方式」
                 EncryptMode.Value = confVm?.WlanEncryptModeLangDic[submitData.WLanEncryptMode];
 
-                if (_submitData.TcpIpMethod == ObjaccValue.TcpIpMethod.ManualSetting)
+                if (_submitData.TcpIpMethod == ObjaccValue.TcpIpMethod.Static)
                 {
                     IpAddress.Value = submitData.TcpIpAddress;
                     Subnet.Value = submitData.TcpIpSubnetMask;

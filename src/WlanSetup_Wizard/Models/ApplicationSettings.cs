@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using WlanWizard.Lib.Common.Data.Device;
 using WlanWizard.Lib.Common.Data.Wlan;
 using WlanWizard.Lib.Scenario.Waw;
-using WlanWizard.Lib.Scenario.Inf.Waw.Auto;
-using WlanWizard.Lib.Common.Const.Bit;
 using WlanWizard.App.Views.Pages;
 
 namespace WlanWizard.App.Models

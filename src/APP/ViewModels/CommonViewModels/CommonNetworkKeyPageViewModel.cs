@@ -5,7 +5,6 @@ using WlanWizard.App.Models;
 using WlanWizard.App.Properties;
 using WlanWizard.App.Services;
 using System.Linq;
-using WlanWizard.App.Const;
 using WlanWizard.Lib.Common.Data.Wlan;
 
 namespace WlanWizard.App.ViewModels.CommonViewModels

@@ -1,5 +1,3 @@
-using Livet.Commands;
-using Livet.Messaging;
 using Reactive.Bindings;
 using System;
 using WlanWizard.App.Models;
@@ -7,9 +5,7 @@ using WlanWizard.App.Services;
 using WlanWizard.App.Views;
 using static WlanWizard.App.ViewModels.MessageDialogViewModel;
 using static WlanWizard.App.Views.HelpAPInfoDialog;
-using WlanWizard.App.Const;
 using WlanWizard.App.Views.Pages;
-using WlanWizard.App.Attribute;
 using WlanWizard.App.Views.Pages.PageNavigations;
 using WlanWizard.App.Properties;
 using WlanWizard.Lib.Common.Data.Pjl;

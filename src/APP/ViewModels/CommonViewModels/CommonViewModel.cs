@@ -1,8 +1,5 @@
 using Livet;
-using Livet.Messaging;
-using Livet.Messaging.Windows;
 using System.Windows;
-using WlanWizard.App.Attribute;
 using WlanWizard.App.Models;
 using WlanWizard.App.Properties;
 using WlanWizard.App.Services;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -8,10 +9,9 @@ using WlanWizard.App.Services;
 using WlanWizard.App.ViewModels.CommonViewModels;
 using WlanWizard.App.Views;
 using WlanWizard.App.Views.Pages;
-using WlanWizard.App.Views.UserControls;
 using WlanWizard.Lib.Common.Data.Command;
 using WlanWizard.Lib.Common.Data.Device;
-using WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
+using static WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
 using WlanWizard.Lib.Common.Data.Wlan;
 using WlanWizard.Lib.Scenario.Common;
 using WlanWizard.Lib.Scenario.Usb;
@@ -275,7 +275,7 @@ namespace WlanWizard.App.ViewModels
         /// </summary>
         /// <param name="errorCode">error code.</param>
         /// <returns>tuple(error title,error message)</returns>
-        private (string, string) GetSubmitErrorMessage(int errorCode)
+        public static (string, string) GetSubmitErrorMessage(int errorCode)
         {
             if (errorCode == -1)
             {

@@ -4,7 +4,7 @@ using System.Linq;
 using Reactive.Bindings;
 
 using WlanWizard.Lib.Common.Data.Certificate;
-using WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
+using static WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
 using WlanWizard.Lib.Common.Data.Device;
 using WlanWizard.Lib.Common.Data.Wlan;
 

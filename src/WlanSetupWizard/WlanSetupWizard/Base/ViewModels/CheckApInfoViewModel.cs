@@ -1,6 +1,4 @@
 using System;
-using Livet.EventListeners;
-using Livet.Messaging;
 using Reactive.Bindings;
 using WlanWizard.Lib.Common.Data.Config;
 using WlanWizard.App.ViewModels.CommonViewModels;

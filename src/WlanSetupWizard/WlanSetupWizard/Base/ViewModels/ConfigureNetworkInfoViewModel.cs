@@ -7,9 +7,8 @@ using WlanWizard.Lib.Common.Data.Device;
 using WlanWizard.App.Models;
 using WlanWizard.App.ViewModels.CommonViewModels;
 using WlanWizard.Lib.Common;
-using WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
+using static WlanWizard.Lib.Common.Data.Pjl.ObjaccValue;
 using WlanWizard.Lib.Common.Data.Wlan;
-using WlanWizard.Lib.Validators;
 using WlanWizard.App.Services;
 
 namespace WlanWizard.App.ViewModels
@@ -67,12 +66,12 @@ namespace WlanWizard.App.ViewModels
                 .ToList()
                 .ForEach(t => AuthMethodList.Add(new ModeWithLang<WlanAuthMode>(t.Key, t.Value)));
 
-            AuthMethod.Value = IsEnterpriseWlan ? SetEnterpriseWlanAuthMode(_submitData.WLanAuthMode) : WlanAuthMode.None;
+            AuthMethod.Value = IsEnterpriseWlan ? SetEnterpriseWlanAuthMode(_submitData.WLanAuthMode) : WlanAuthMode.Open;
             AuthMethod.Subscribe(AuthMethodSelectChange);
 
             EncryptMode.Subscribe(t =>
             {                    
-                if (AuthMethod.Value == WlanAuthMode.None)
+                if (AuthMethod.Value == WlanAuthMode.Open)
                 {
                     IsNetworkKeyShow.Value = t == WlanEncryptMode.Wep;
                 }
@@ -123,7 +122,7 @@ namespace WlanWizard.App.ViewModels
             UpdateModeList(_correspondingModeDic[mode].Item2, EncryptModeList, EncryptMode, WlanEncryptModeLangDic);
 
             IsNetworkKeyShow.Value = !WlanSettingUtil.IsEnterprise((int)mode) 
-                                     && (AuthMethod.Value != WlanAuthMode.None 
+                                     && (AuthMethod.Value != WlanAuthMode.Open 
                                          || EncryptMode.Value != WlanEncryptMode.Off);
 
             if (_correspondingModeDic[mode].Item1 == null || !_deviceData.IsEnterprise)
@@ -150,7 +149,7 @@ namespace WlanWizard.App.ViewModels
             {
                 var networkKeyErr = KeyErrorType(AuthMethod.Value, EncryptMode.Value, NetworkKey.Value);
 
-                if (networkKeyErr != NetworkKeyErrorEnum.None)
+                if (networkKeyErr != NetworkKeyErrorEnum.Normal)
                 {
                     ShowErrorMessage(networkKeyErr);
                     return;
