@@ -251,6 +251,12 @@ namespace WlanWizard.App.Properties {
             }
         }
         
+        public static string Common_Button_Send {
+            get {
+                return ResourceManager.GetString("Common_Button_Send", resourceCulture);
+            }
+        }
+        
         public static string Common_Text_NetworkKey {
             get {
                 return ResourceManager.GetString("Common_Text_NetworkKey", resourceCulture);
