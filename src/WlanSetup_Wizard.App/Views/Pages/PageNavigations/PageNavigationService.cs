@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
+using System.Windows.Navigation;
 using WlanWizard.App.ViewModels.CommonViewModels;
 
 namespace WlanWizard.App.Views.Pages.PageNavigations
@@ -18,6 +19,8 @@ namespace WlanWizard.App.Views.Pages.PageNavigations
         public PageNavigationService(Frame frame)
         {
             _frame = frame;
+            // Frame 自身の履歴 (Backspace・Alt+← など) では遷移させない
+            _frame.Navigating += (sender, e) => e.Cancel = e.NavigationMode != NavigationMode.New;
         }
 
         public void NavigateTo(Page page)
@@ -27,11 +30,13 @@ namespace WlanWizard.App.Views.Pages.PageNavigations
         }
 
         /// <summary>
-        /// pageName が空なら一つ前のページ、指定があればそのクラス名の最後のページへ戻る
+        /// pageName が空なら一つ前の (待機画面でない) ページ、指定があればそのクラス名の最後のページへ戻る
         /// </summary>
         public void GoBack(string pageName)
         {
-            var index = string.IsNullOrEmpty(pageName) ? _pages.Count - 2 : _pages.FindLastIndex(x => x.GetType().Name == pageName);
+            var index = string.IsNullOrEmpty(pageName)
+                ? (_pages.Count < 2 ? -1 : _pages.FindLastIndex(_pages.Count - 2, x => !(x is WaitingScreenPage)))
+                : _pages.FindLastIndex(x => x.GetType().Name == pageName);
             if (index < 0) return;
             _pages.RemoveRange(index + 1, _pages.Count - index - 1);
             _frame.Navigate(_pages[index]);
