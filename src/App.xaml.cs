@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using System.Xml.Linq;
 using System.Xml.Serialization;
 using WlanWizard.App.Models;
 using WlanWizard.App.Views;
@@ -29,7 +28,7 @@ namespace WlanWizard.App
             ApplicationSettings.IsShowDialog = e.Args.Contains("/ShowDialog");
             ApplicationSettings.IsNextButton = e.Args.Contains("/NextButton");
 
-            var hosts = new XmlHosts(XElement.Load(Path.Combine(directory, "hosts.xml")));
+            var hosts = new XmlHosts(Path.Combine(directory, "hosts.xml"));
             Hosts.Usb = hosts;
             Hosts.WlanAdapter = hosts;
 

@@ -1,5 +1,6 @@
 // Stand-in for the hosts that the program talks to and these machines lack: the machines on USB
-// and the PC's wireless adapter. Every answer is decided from what hosts.xml holds.
+// and the PC's wireless adapter. Every answer is decided from what hosts.xml holds; the file is read again
+// on each call, so editing it while the program runs stands for the hosts changing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,16 +18,21 @@ namespace WlanWizard.Stubs
 {
     public class XmlHosts : IUsbDeviceHost, IWlanAdapterHost
     {
-        private readonly XElement _root;
+        private readonly Func<XElement> _root;
 
         public XmlHosts(XElement root)
         {
-            _root = root;
+            _root = () => root;
         }
 
-        private XElement Pc => _root.Element("Pc");
+        public XmlHosts(string path)
+        {
+            _root = () => XElement.Load(path);
+        }
 
-        private IEnumerable<XElement> Machines => _root.Elements("Machine");
+        private XElement Pc => _root().Element("Pc");
+
+        private IEnumerable<XElement> Machines => _root().Elements("Machine");
 
         public List<DeviceData> ListDevices()
         {
@@ -94,7 +100,7 @@ namespace WlanWizard.Stubs
 
         private XElement FindUsbMachine(DeviceData device)
         {
-            var machine = Machines.FirstOrDefault(x => ((bool?)x.Attribute("usb") ?? true) && (string)x.Attribute("serial") == device.Serial)
+            var machine = Machines.FirstOrDefault(x => device != null && ((bool?)x.Attribute("usb") ?? true) && (string)x.Attribute("serial") == device.Serial)
                           ?? throw new UsbDeviceNotFoundException();
             return ((bool?)machine.Attribute("wirelessModule") ?? true) ? machine : throw new WlanModuleNotFoundException();
         }

@@ -22,6 +22,7 @@ namespace WlanWizard.Tests
             Assert.Equal(NetworkKeyErrorEnum.AsciiWep, vm.KeyErrorType(WlanAuthMode.Open, WlanEncryptMode.Wep, "abcdef"));
             Assert.Equal(NetworkKeyErrorEnum.Normal, vm.KeyErrorType(WlanAuthMode.Shared, WlanEncryptMode.Wep, "abcde"));
             Assert.Equal(NetworkKeyErrorEnum.HexWep, vm.KeyErrorType(WlanAuthMode.Open, WlanEncryptMode.Wep, "12345-7890"));
+            Assert.Equal(NetworkKeyErrorEnum.HexWep, vm.KeyErrorType(WlanAuthMode.Open, WlanEncryptMode.Wep, "0123456789abcdefg123456789"));
             Assert.Equal(NetworkKeyErrorEnum.Normal, vm.KeyErrorType(WlanAuthMode.Open, WlanEncryptMode.Wep, "0123456789abcdef0123456789"));
             Assert.Equal(NetworkKeyErrorEnum.Normal, vm.KeyErrorType(WlanAuthMode.Open, WlanEncryptMode.Off, ""));
             Assert.Equal(NetworkKeyErrorEnum.Passphrase, vm.KeyErrorType(WlanAuthMode.Wpa2Psk, WlanEncryptMode.Aes, "1234567"));
@@ -66,7 +67,7 @@ namespace WlanWizard.Tests
             Assert.True(vm.IsNetworkKeyShow.Value);
 
             vm.AuthMethod.Value = WlanAuthMode.Wpa2Psk;
-            Assert.Equal(new[] { WlanEncryptMode.Tkip, WlanEncryptMode.Aes }, vm.EncryptModeList.Select(x => x.Mode).ToArray());
+            Assert.Equal(new[] { WlanEncryptMode.Aes, WlanEncryptMode.Tkip }, vm.EncryptModeList.Select(x => x.Mode).ToArray());
             Assert.False(vm.IsInnerAuthMethodShow.Value);
 
             vm.AuthMethod.Value = WlanAuthMode.EapTtls;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using WlanWizard.Lib.Common.Api;
@@ -68,13 +69,13 @@ namespace WlanWizard.Lib.Scenario.Usb
         }
 
         /// <summary>
-        /// IPPドライバのMSIをインストール
+        /// IPPドライバのMSIをインストール (相対パスはプログラムのフォルダから)
         /// </summary>
         public static Task<bool> InstallDriver(DriverConfig driverConfig)
         {
             return Task.Run(() =>
             {
-                var info = new ProcessStartInfo("msiexec", $"/i \"{driverConfig.MsiPath}\" /qn") { UseShellExecute = false, CreateNoWindow = true };
+                var info = new ProcessStartInfo("msiexec", $"/i \"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, driverConfig.MsiPath)}\" /qn") { UseShellExecute = false, CreateNoWindow = true };
                 try
                 {
                     using (var process = Process.Start(info))

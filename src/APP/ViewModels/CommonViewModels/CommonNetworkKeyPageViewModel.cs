@@ -76,7 +76,7 @@ namespace WlanWizard.App.ViewModels.CommonViewModels
                         }
                         else if (new int[] { 10, 26 }.Contains(networkKey.Length))
                         {
-                            if (!Regex.IsMatch(networkKey, "^[0-9A-Za-z]+$"))
+                            if (!Regex.IsMatch(networkKey, "^[0-9A-Fa-f]+$"))
                             {
                                 return NetworkKeyErrorEnum.HexWep;
                             }

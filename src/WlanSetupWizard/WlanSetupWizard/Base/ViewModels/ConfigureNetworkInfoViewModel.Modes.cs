@@ -44,7 +44,7 @@ namespace WlanWizard.App.ViewModels
                 { WlanEncryptMode.TkipAes, Resources.ConfigureNetworkInformation_ComboBoxItem_TKIP_AES }
             };
 
-            var wpa = new[] { WlanEncryptMode.Tkip, WlanEncryptMode.Aes };
+            var wpa = new[] { WlanEncryptMode.Aes, WlanEncryptMode.Tkip };
             _correspondingModeDic = new Dictionary<WlanAuthMode, (WlanInnerAuthMode[], WlanEncryptMode[])>
             {
                 { WlanAuthMode.Open, (null, new[] { WlanEncryptMode.Off, WlanEncryptMode.Wep }) },
