@@ -70,6 +70,9 @@ namespace WlanWizard.Tests
             Assert.Equal(new[] { WlanEncryptMode.Aes, WlanEncryptMode.Tkip }, vm.EncryptModeList.Select(x => x.Mode).ToArray());
             Assert.False(vm.IsInnerAuthMethodShow.Value);
 
+            vm.AuthMethod.Value = WlanAuthMode.Wpa3Sae;
+            Assert.Equal(new[] { WlanEncryptMode.Aes }, vm.EncryptModeList.Select(x => x.Mode).ToArray());
+
             vm.AuthMethod.Value = WlanAuthMode.EapTtls;
             Assert.True(vm.IsInnerAuthMethodShow.Value);
             Assert.False(vm.IsNetworkKeyShow.Value);

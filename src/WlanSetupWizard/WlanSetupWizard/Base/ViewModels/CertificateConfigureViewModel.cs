@@ -60,7 +60,7 @@ namespace WlanWizard.App.ViewModels
                 .ToList()
                 .ForEach(t => ServerCertificateList.Add(new ModeWithLang<WLanServerCertVerification>(t.Key, t.Value)));
             
-            SelectedServerCertificate.Value = WLanServerCertVerification.NoVerification;
+            SelectedServerCertificate.Value = submitData.WLanServerCertVerification;
 
             SelectedServerCertificate.Subscribe(x =>
             {

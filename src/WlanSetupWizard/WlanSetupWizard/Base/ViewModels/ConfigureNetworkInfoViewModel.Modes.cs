@@ -50,7 +50,7 @@ namespace WlanWizard.App.ViewModels
                 { WlanAuthMode.Open, (null, new[] { WlanEncryptMode.Off, WlanEncryptMode.Wep }) },
                 { WlanAuthMode.Shared, (null, new[] { WlanEncryptMode.Wep }) },
                 { WlanAuthMode.Wpa2Psk, (null, wpa) },
-                { WlanAuthMode.Wpa3Sae, (null, wpa) },
+                { WlanAuthMode.Wpa3Sae, (null, new[] { WlanEncryptMode.Aes }) },
                 { WlanAuthMode.WpaEnterprise, (new[] { WlanInnerAuthMode.Peap }, wpa) },
                 { WlanAuthMode.EapFast, (new[] { WlanInnerAuthMode.None, WlanInnerAuthMode.MsChapV2, WlanInnerAuthMode.Gtc }, wpa) },
                 { WlanAuthMode.Peap, (new[] { WlanInnerAuthMode.MsChapV2, WlanInnerAuthMode.Gtc }, wpa) },
