@@ -24,7 +24,7 @@ namespace WlanWizard.App.ViewModels
                 { WlanAuthMode.EapTls, Resources.ConfigureNetworkInformation_ComboBoxItem_EAP_TLS }
             };
 
-            WanInnerAuthModeLangDic = new Dictionary<WlanInnerAuthMode, string>
+            WlanInnerAuthModeLangDic = new Dictionary<WlanInnerAuthMode, string>
             {
                 { WlanInnerAuthMode.None, Resources.ConfigureNetworkInformation_ComboBoxItem_NONE },
                 { WlanInnerAuthMode.Chap, Resources.ConfigureNetworkInformation_ComboBoxItem_CHAP },

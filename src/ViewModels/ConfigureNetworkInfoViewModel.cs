@@ -23,7 +23,7 @@ namespace WlanWizard.App.ViewModels
 
         public Dictionary<WlanAuthMode, string> WlanAuthModeLangDic { get; set; }
         
-        public Dictionary<WlanInnerAuthMode, string> WanInnerAuthModeLangDic { get; set; }
+        public Dictionary<WlanInnerAuthMode, string> WlanInnerAuthModeLangDic { get; set; }
         
         public Dictionary<WlanEncryptMode, string> WlanEncryptModeLangDic { get; set; }
 
@@ -132,7 +132,7 @@ namespace WlanWizard.App.ViewModels
                 return;
             }
 
-            UpdateModeList(_correspondingModeDic[mode].Item1, InnerAuthMethodList, InnerAuthMethod, WanInnerAuthModeLangDic);
+            UpdateModeList(_correspondingModeDic[mode].Item1, InnerAuthMethodList, InnerAuthMethod, WlanInnerAuthModeLangDic);
 
             if (AuthMethod.Value == WlanAuthMode.EapTtls)
             {

@@ -50,7 +50,7 @@ namespace WlanWizard.App.ViewModels
         /// </summary>
         public override void NextPage()
         {
-            var networkType = (GetViewModel("DetectingSsidViewModel") as DetectingSsidViewModel)?.NetworkType.Value;
+            var networkType = (GetViewModel(nameof(DetectingSsidViewModel)) as DetectingSsidViewModel)?.NetworkType.Value;
             if (networkType == NetworkEnum.ThisNetwork)
             {
                 // Move to waiting screen page when connect to router.

@@ -92,8 +92,8 @@ namespace WlanWizard.App.ViewModels
         /// </summary>
         public async void GetPcWlanSettingsScenario()
         {
-            (bool isBwController, PcWlanSettings pcWlanSettings) = await CommonScenario.GetPcWlanSettingsScenarioAsync(MainWindowViewModel.Config.Support5G);
-            if (isBwController)
+            (bool hasPcWlanSettings, PcWlanSettings pcWlanSettings) = await CommonScenario.GetPcWlanSettingsScenarioAsync(MainWindowViewModel.Config.Support5G);
+            if (hasPcWlanSettings)
             {
                 //settings exist.
                 NavigatePage(new DetectingSsidPage(), new DetectingSsidViewModel(pcWlanSettings));
@@ -112,7 +112,7 @@ namespace WlanWizard.App.ViewModels
             if (deviceList.Count == 1)
             {
                 // Move to waiting screen page when connect to router.
-                var networkType = (GetViewModel("DetectingSsidViewModel") as DetectingSsidViewModel)?.NetworkType.Value;
+                var networkType = (GetViewModel(nameof(DetectingSsidViewModel)) as DetectingSsidViewModel)?.NetworkType.Value;
                 if (networkType == NetworkEnum.ThisNetwork)
                 {
                     NavigatePage(new WaitingScreenPage(), new WaitingScreenViewModel(WaitingTypeEnum.SubmittingWaiting, deviceList.FirstOrDefault(), new SubmitData(), true));
@@ -135,7 +135,7 @@ namespace WlanWizard.App.ViewModels
         public async void SubmitDataSetting(DeviceData deviceData, SubmitData submitData, bool usePcWlanSetting)
         {
             MainWindowViewModel.IsSearchingSubject.OnNext(true);
-            var vm = GetViewModel("DetectingSsidViewModel") as DetectingSsidViewModel;
+            var vm = GetViewModel(nameof(DetectingSsidViewModel)) as DetectingSsidViewModel;
             List<ApInfo> apInfoList = null;
             if (usePcWlanSetting)
             {
@@ -233,7 +233,7 @@ namespace WlanWizard.App.ViewModels
         {
             MainWindowViewModel.IsSearchingSubject.OnNext(true);
 
-            var vm = GetViewModel("DetectingSsidViewModel") as DetectingSsidViewModel;
+            var vm = GetViewModel(nameof(DetectingSsidViewModel)) as DetectingSsidViewModel;
             WawResult submitResult = await WawScenarioWrapper.GetWawScenario().SendWlanSettingsAsync(vm?.PcWlanSettingsInfo);
 
             switch (submitResult)

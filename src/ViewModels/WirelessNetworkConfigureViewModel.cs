@@ -65,7 +65,7 @@ namespace WlanWizard.App.ViewModels
                 AuthMethod.Value = confVm?.WlanAuthModeLangDic[submitData.WLanAuthMode];
 
                 // 「認証の内部方式」
-                InnerAuthMethod.Value = IsInnerAuthMethodShow.Value ? confVm?.WanInnerAuthModeLangDic[submitData.WLanInnerAuthMode] : String.Empty;
+                InnerAuthMethod.Value = IsInnerAuthMethodShow.Value ? confVm?.WlanInnerAuthModeLangDic[submitData.WLanInnerAuthMode] : String.Empty;
 
                 // 「暗号化の方式」
                 EncryptMode.Value = confVm?.WlanEncryptModeLangDic[submitData.WLanEncryptMode];
@@ -97,7 +97,7 @@ namespace WlanWizard.App.ViewModels
             AuthMethod.Value = confVm?.WlanAuthModeLangDic[ObjaccValue.WlanAuthMode.WpaEnterprise];
 
             // 「認証の内部方式」
-            InnerAuthMethod.Value = IsInnerAuthMethodShow.Value ? confVm?.WanInnerAuthModeLangDic[ObjaccValue.WlanInnerAuthMode.Peap] : String.Empty;
+            InnerAuthMethod.Value = IsInnerAuthMethodShow.Value ? confVm?.WlanInnerAuthModeLangDic[ObjaccValue.WlanInnerAuthMode.Peap] : String.Empty;
 
             // 「暗号化の方式」
             EncryptMode.Value = confVm?.WlanEncryptModeLangDic[ObjaccValue.WlanEncryptMode.TkipAes];
