@@ -20,7 +20,7 @@ namespace WlanWizard.App.ViewModels
 
         public override void NextPage()
         {
-            Environment.Exit(1);
+            Environment.Exit((int)ExitCodeType.Complete);
         }
 
         public override void NextPageForShowDialog()

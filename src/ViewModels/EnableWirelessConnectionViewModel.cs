@@ -40,7 +40,7 @@ namespace WlanWizard.App.ViewModels
                     break;
                 case WawResult.Error:
                     await WawScenarioWrapper.GetWawScenario().ExitScenarioAsync();
-                    System.Environment.Exit(2);
+                    System.Environment.Exit((int)ExitCodeType.Cancel);
                     break;
             }
         }

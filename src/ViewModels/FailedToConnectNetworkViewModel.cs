@@ -89,10 +89,10 @@ namespace WlanWizard.App.ViewModels
                     NavigatePage(new FailedToConnectNetworkPage(), new FailedToConnectNetworkViewModel(_deviceData, NetworkSettingResult.Ts06));
                     break;
                 case NetworkSettingResult.Ts06:
-                    Environment.Exit(1);
+                    Environment.Exit((int)ExitCodeType.Complete);
                     break;
                 default:
-                    Environment.Exit(1);
+                    Environment.Exit((int)ExitCodeType.Complete);
                     break;
             }
         }

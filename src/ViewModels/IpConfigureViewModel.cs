@@ -29,9 +29,9 @@ namespace WlanWizard.App.ViewModels
         {
             _submitData = submitData;
             IsStatic.Value = submitData.TcpIpMethod == ObjaccValue.TcpIpMethod.Static;
-            IpAddress.Value = IPAddress.TryParse(submitData.TcpIpAddress, out var ip) ? ip : IPAddress.Parse("0.0.0.0");
-            Subnet.Value = IPAddress.TryParse(submitData.TcpIpSubnetMask, out var subnet) ? subnet : IPAddress.Parse("0.0.0.0");
-            Gateway.Value = IPAddress.TryParse(submitData.TcpIpGateway, out var gateway) ? gateway : IPAddress.Parse("0.0.0.0");
+            IpAddress.Value = IPAddress.TryParse(submitData.TcpIpAddress, out var ip) ? ip : IPAddress.Any;
+            Subnet.Value = IPAddress.TryParse(submitData.TcpIpSubnetMask, out var subnet) ? subnet : IPAddress.Any;
+            Gateway.Value = IPAddress.TryParse(submitData.TcpIpGateway, out var gateway) ? gateway : IPAddress.Any;
             OkCommand.Subscribe(_ =>
             {
                 _isAccept = true;

@@ -34,7 +34,7 @@ namespace WlanWizard.App.ViewModels
             }
             if (IsCompleteStatusPage())
             {
-                System.Environment.ExitCode = 1;
+                System.Environment.ExitCode = (int)ExitCodeType.Complete;
                 return;
             }
             var result = MessageUtil.ShowMessage(Resources.CloseDlg_Title, Resources.CloseDlg_TextBlock_QuitSetup, true, MessageDialogViewModel.MessageType.Caution,Resources.Common_Button_Exit);
@@ -55,7 +55,7 @@ namespace WlanWizard.App.ViewModels
                 await WawScenarioWrapper.GetWawScenario().UserSetupCancelScenarioAsync();
                 return;
             }
-            System.Environment.ExitCode = 2;
+            System.Environment.ExitCode = (int)ExitCodeType.Cancel;
         }
 
         private bool IsCompleteStatusPage()

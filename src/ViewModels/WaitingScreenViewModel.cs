@@ -242,7 +242,7 @@ namespace WlanWizard.App.ViewModels
                     //does not come back next page
                     if (ApplicationSettings.IsNextButton)
                     {
-                        System.Environment.Exit(1);
+                        System.Environment.Exit((int)ExitCodeType.Complete);
                         break;
                     }
                     NavigatePage(new CompletedPage(), new CompletedViewModel(vm?.PcWlanSettingsInfo.Ssid));
@@ -279,10 +279,8 @@ namespace WlanWizard.App.ViewModels
         {
             if (errorCode == -1)
             {
-                var hint1 = Resources.USBConnectionErrorDlg_TextBlock_ConfirmUSB;
-                var hint2 = Resources.USBConnectionErrorDlg_TextBlock_ConfirmMachine;
-                var text = hint1 + System.Environment.NewLine + hint2;
-                return (Resources.USBConnectionErrorDlg_Title, text);
+                return (Resources.USBConnectionErrorDlg_Title,
+                        Resources.USBConnectionErrorDlg_TextBlock_ConfirmUSB + System.Environment.NewLine + Resources.USBConnectionErrorDlg_TextBlock_ConfirmMachine);
             }
 
             return (Resources.WLANModuleInstallErrorDlg_Title, Resources.WLANModuleInstallErrorDlg_TextBlock_Hint);

@@ -29,21 +29,20 @@ namespace WlanWizard.App.ViewModels.CommonViewModels
             switch (type)
             {
                 case NetworkKeyErrorEnum.AsciiWep:
-                    string errorMessage = Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint1 + Environment.NewLine +
-                                   Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint2 + Environment.NewLine + Environment.NewLine +
-                                   Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint3 + Environment.NewLine +
-                                   Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint4;
-                    return (Resources.IncorrectWEPASCIIKeyDlg_Title, errorMessage);
+                    return (Resources.IncorrectWEPASCIIKeyDlg_Title,
+                            Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint1 + Environment.NewLine +
+                            Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint2 + Environment.NewLine + Environment.NewLine +
+                            Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint3 + Environment.NewLine +
+                            Resources.IncorrectWEPASCIIKeyDlg_TextBlock_Hint4);
 
                 case NetworkKeyErrorEnum.HexWep:
-                    string errorMessage2 = Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint1 + Environment.NewLine +
-                                    Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint2 + Environment.NewLine + Environment.NewLine +
-                                    Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint3 + Environment.NewLine +
-                                    Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint4;
-                    return (Resources.IncorrectWEPHexKeyDlg_Title, errorMessage2);
+                    return (Resources.IncorrectWEPHexKeyDlg_Title,
+                            Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint1 + Environment.NewLine +
+                            Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint2 + Environment.NewLine + Environment.NewLine +
+                            Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint3 + Environment.NewLine +
+                            Resources.IncorrectWEPHexKeyDlg_TextBlock_Hint4);
                 case NetworkKeyErrorEnum.Passphrase:
-                    string errorMessage3 = Resources.IncorrectNetworkKeyDlg_TextBlock_Hint;
-                    return (Resources.IncorrectNetworkKeyDlg_Title, errorMessage3);
+                    return (Resources.IncorrectNetworkKeyDlg_Title, Resources.IncorrectNetworkKeyDlg_TextBlock_Hint);
                 default:
                     return (String.Empty, String.Empty);
             }
