@@ -66,7 +66,7 @@ namespace WlanWizard.App.ViewModels
                 .ToList()
                 .ForEach(t => AuthMethodList.Add(new ModeWithLang<WlanAuthMode>(t.Key, t.Value)));
 
-            AuthMethod.Value = IsEnterpriseWlan ? SetEnterpriseWlanAuthMode(_submitData.WLanAuthMode) : WlanAuthMode.Open;
+            AuthMethod.Value = IsEnterpriseWlan ? GetEnterpriseWlanAuthMode(_submitData.WLanAuthMode) : WlanAuthMode.Open;
             AuthMethod.Subscribe(AuthMethodSelectChange);
 
             EncryptMode.Subscribe(t =>
@@ -181,7 +181,7 @@ namespace WlanWizard.App.ViewModels
                 new CertificateConfigureViewModel());
         }
 
-        private WlanAuthMode SetEnterpriseWlanAuthMode(WlanAuthMode wlanAuthMode)
+        private WlanAuthMode GetEnterpriseWlanAuthMode(WlanAuthMode wlanAuthMode)
         {
             return wlanAuthMode != WlanAuthMode.Leap && wlanAuthMode != WlanAuthMode.EapMd5
                 ? wlanAuthMode
